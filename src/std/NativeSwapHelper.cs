@@ -1,5 +1,5 @@
 /*
- * Swap has an empty body, so it leaves both pointed-to values unchanged.
+ * Swap exchanges the two pointed-to values.
  */
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
@@ -13,6 +13,9 @@ namespace std
 		[SpecialName]
 		public unsafe static void Swap(NativeSwapHelper* left, NativeSwapHelper* right)
 		{
+			NativeSwapHelper value = *left;
+			*left = *right;
+			*right = value;
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace cliext.impl
 	/// <summary>
 	/// Map base for Context and IControl pairs, copied through its constructor.
 	/// </summary>
-	internal class PairMap : MapBase
+	internal class PairMap : ControlDictionary
 		{
 	public PairMap(PairMap _Right)
 		: base(_Right)

@@ -187,7 +187,7 @@ namespace cliext.impl
 	}
 
 	[DefaultMember("Item")]
-	internal class MessageDictionaryBase : MessageMapImpl
+	internal class MessageDictionaryBase : MessageDictionary
 	{
 		public MessageDictionaryBase(MessageDictionaryBase _Right)
 			: base(_Right)
