@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.VisualC.StlClr;
 using Microsoft.VisualC.StlClr.Generic;
 using _Pairty = Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>;
+using _Kvpairty = System.Collections.Generic.KeyValuePair<WelviTix.Context, WelviTix.IPageTemplate>;
 
 namespace cliext.impl {
 	// the ring of nodes behind a page map
@@ -25,7 +26,7 @@ namespace cliext.impl {
 	/// Ordered map from Context to IPageTemplate, kept as a ring of ListNodes in ascending key
 	/// order.
 	/// </summary>
-	class PageTreeRoot : IBidirectionalContainer<_Pairty>, IEnumerable {
+	class PageTreeRoot : IBidirectionalContainer<_Pairty>, IEnumerable<_Kvpairty> {
 		internal PageNodeList _Mylist;
 
 		public PageTreeRoot()
@@ -119,6 +120,11 @@ namespace cliext.impl {
 			{	// erase all
 			while (_Mylist._Mysize != 0)
 				erase_node(front_node());
+			}
+
+		IEnumerator<_Kvpairty> IEnumerable<_Kvpairty>.GetEnumerator()
+			{	// return enumerator at first node
+			return (new PageEnumerator(front_node()));
 			}
 
 		IEnumerator IEnumerable.GetEnumerator()
