@@ -117,7 +117,7 @@ namespace cliext.impl
 		{	// erase first element that matches
 		for (TreeNode _P = front_node(); _P != ((NodeList)_Mylist)._Myhead; )
 			if (_Kvpair.Key.Equals(_P._Value.first)
-				&& ((object)_Kvpair.Value).Equals(_P._Value.second))
+				&& Equals(_Kvpair.Value, _P._Value.second))
 				{	// erase node
 				// Returns at once, so nothing advances from the erased node and only the first
 				// match is removed.

@@ -110,7 +110,7 @@ namespace cliext.impl {
 			PageTemplateNode _Pnode;
 			// Same linear scan as Contains. Only the first matching node is erased.
 			for (_Pnode = _Myhead, _Pnode = _Pnode._Left; _Pnode != _Myhead; _Pnode = _Pnode.next_node())
-				if (_Kvpair.Key.Equals(_Pnode._Value.first) && _Kvpair.Value.Equals(_Pnode._Value.second))
+				if (_Kvpair.Key.Equals(_Pnode._Value.first) && Equals(_Kvpair.Value, _Pnode._Value.second))
 					break;
 
 			if (_Pnode == _Myhead)

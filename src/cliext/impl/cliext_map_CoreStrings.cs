@@ -127,7 +127,7 @@ namespace cliext.impl
 			for (MessageNode _Where = front_node();
 				_Where != _Mylist._Myhead; _Where = _Where.next_node())
 				if (_Kvpair.Key.Equals(_Where._Value.first)
-					&& _Kvpair.Value.Equals(_Where._Value.second))
+					&& Equals(_Kvpair.Value, _Where._Value.second))
 				{	// erase and return
 					// Returns at once because the erased node can no longer be walked with
 					// next_node.
