@@ -37,11 +37,11 @@ namespace cliext
 		}
 
 		[SpecialName]
-		public void op_Implicit(ref Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> h)
+		public void op_Implicit(ref Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> _Result)
 		{
 			// Wraps the same node object, so the resulting generic iterator and this one refer to
 			// one shared node.
-			h = new Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>((Microsoft.VisualC.StlClr.Generic.INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>)_Mynode);
+			_Result = new Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>((Microsoft.VisualC.StlClr.Generic.INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>)_Mynode);
 		}
 
 		public int get_bias()
