@@ -32,7 +32,7 @@ namespace cliext
 			return 0;
 		}
 
-		public object? get_node()
+		public object get_node()
 		{
 			return _Mynode;
 		}
@@ -40,69 +40,32 @@ namespace cliext
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool valid()
 		{
-			int result;
-			unsafe
-			{
-				// Validity means the node is linked to a head that names a container.
-				if (container() != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			// Validity means the node is linked to a head that names a container.
+			return container() != null;
 		}
 
-		public object? container()
+		public object container()
 		{
-			impl.ListNode node = _Mynode;
-			Microsoft.VisualC.StlClr.Generic.IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>? result;
-			if (node == null)
-			{
-				result = null;
-			}
-			else
-			{
-				result = node.container();
-			}
-			return result;
+			return _Mynode == null ? null : _Mynode.container();
 		}
 
 		public void next()
 		{
-			unsafe
-			{
-				// Throws InvalidOperationException when the iterator is already at the head, that
-				// is, at end.
-				_Mynode = _Mynode.next_node();
-			}
+			// Throws InvalidOperationException when the iterator is already at the head, that
+			// is, at end.
+			_Mynode = _Mynode.next_node();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool equal_to(Microsoft.VisualC.StlClr.Generic.IInputIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> _Right)
 		{
-			unsafe
+			// Iterators of different or missing containers cannot be compared, so this throws
+			// instead of returning false.
+			if (container() != null && container() == _Right.container())
 			{
-				// Iterators of different or missing containers cannot be compared, so this throws
-				// instead of returning false.
-				if (container() != null && container() == _Right.container())
-				{
-					int result;
-					// Equal only when the other iterator has no offset and sits on this exact node
-					// object.
-					if (0 == _Right.get_bias() && (object)_Mynode == _Right.get_node())
-					{
-						result = 1;
-					}
-					else
-					{
-						result = 0;
-					}
-					return (byte)result != 0;
-				}
+				// Equal only when the other iterator has no offset and sits on this exact node
+				// object.
+				return 0 == _Right.get_bias() && _Mynode == _Right.get_node();
 			}
 			throw new ArgumentException();
 		}
@@ -116,12 +79,9 @@ namespace cliext
 
 		public void prev()
 		{
-			unsafe
-			{
-				// Throws when the previous node is the head, so the iterator cannot step before
-				// the first element.
-				_Mynode = _Mynode.prev_node();
-			}
+			// Throws when the previous node is the head, so the iterator cannot step before
+			// the first element.
+			_Mynode = _Mynode.prev_node();
 		}
 
 		int Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.get_bias()
@@ -129,7 +89,7 @@ namespace cliext
 			return 0;
 		}
 
-		object? Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.get_node()
+		object Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.get_node()
 		{
 			return _Mynode;
 		}
@@ -137,32 +97,17 @@ namespace cliext
 		[return: MarshalAs(UnmanagedType.U1)]
 		bool Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.valid()
 		{
-			int result;
-			unsafe
-			{
-				if (container() != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			return container() != null;
 		}
 
-		object? Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
+		object Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
 		{
 			return container();
 		}
 
 		void Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.next()
 		{
-			unsafe
-			{
-				_Mynode = _Mynode.next_node();
-			}
+			_Mynode = _Mynode.next_node();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -184,10 +129,7 @@ namespace cliext
 
 		void Microsoft.VisualC.StlClr.Generic.IBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.prev()
 		{
-			unsafe
-			{
-				_Mynode = _Mynode.prev_node();
-			}
+			_Mynode = _Mynode.prev_node();
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace cliext
 			return 0;
 		}
 
-		public object? get_node()
+		public object get_node()
 		{
 			return _Mynode;
 		}
@@ -59,61 +59,33 @@ namespace cliext
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool valid()
 		{
-			int result;
-			unsafe
-			{
-				// An iterator is valid only while its node is linked to a head that names a
-				// container.
-				if (container() != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			// An iterator is valid only while its node is linked to a head that names a
+			// container.
+			return container() != null;
 		}
 
-		public object? container()
+		public object container()
 		{
-			impl.ListNode node = _Mynode;
-			Microsoft.VisualC.StlClr.Generic.IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>? result;
-			if (node == null)
-			{
-				result = null;
-			}
-			else
-			{
-				result = node.container();
-			}
-			return result;
+			return _Mynode == null ? null : _Mynode.container();
 		}
 
 		public void next()
 		{
-			unsafe
-			{
-				// next_node throws InvalidOperationException when the current node is the head, so
-				// advancing past end fails instead of wrapping. A null node throws
-				// NullReferenceException.
-				_Mynode = _Mynode.next_node();
-			}
+			// next_node throws InvalidOperationException when the current node is the head, so
+			// advancing past end fails instead of wrapping. A null node throws
+			// NullReferenceException.
+			_Mynode = _Mynode.next_node();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool equal_to(ref PageMapIterator _Right)
 		{
-			unsafe
+			// Both iterators must share one non-null container. Comparing across maps, or with
+			// a detached iterator, throws ArgumentException instead of returning false.
+			// Equality is then node identity.
+			if (container() != null && container() == _Right.container())
 			{
-				// Both iterators must share one non-null container. Comparing across maps, or with
-				// a detached iterator, throws ArgumentException instead of returning false.
-				// Equality is then node identity.
-				if (container() != null && container() == _Right.container())
-				{
-					return (byte)((_Mynode == _Right._Mynode) ? 1 : 0) != 0;
-				}
+				return _Mynode == _Right._Mynode;
 			}
 			throw new ArgumentException();
 		}
@@ -121,23 +93,11 @@ namespace cliext
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool equal_to(IInputIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> _Right)
 		{
-			unsafe
+			if (container() != null && container() == _Right.container())
 			{
-				if (container() != null && container() == _Right.container())
-				{
-					int result;
-					// A foreign iterator matches only if it has no offset and exposes this exact
-					// node object, compared by reference.
-					if (0 == _Right.get_bias() && (object)_Mynode == _Right.get_node())
-					{
-						result = 1;
-					}
-					else
-					{
-						result = 0;
-					}
-					return (byte)result != 0;
-				}
+				// A foreign iterator matches only if it has no offset and exposes this exact
+				// node object, compared by reference.
+				return 0 == _Right.get_bias() && _Mynode == _Right.get_node();
 			}
 			throw new ArgumentException();
 		}
@@ -156,12 +116,9 @@ namespace cliext
 
 		public void prev()
 		{
-			unsafe
-			{
-				// prev_node throws when the previous node is the head, so stepping back from the
-				// first element fails.
-				_Mynode = _Mynode.prev_node();
-			}
+			// prev_node throws when the previous node is the head, so stepping back from the
+			// first element fails.
+			_Mynode = _Mynode.prev_node();
 		}
 
 		[SpecialName]
@@ -192,7 +149,7 @@ namespace cliext
 		{
 			// Inequality goes through the same container check, so it also throws for iterators
 			// from different maps.
-			return (byte)(!equal_to(ref _Right) ? 1 : 0) != 0;
+			return !equal_to(ref _Right);
 		}
 
 		[SpecialName]
@@ -208,7 +165,7 @@ namespace cliext
 			return 0;
 		}
 
-		object? Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.get_node()
+		object Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.get_node()
 		{
 			return _Mynode;
 		}
@@ -216,32 +173,17 @@ namespace cliext
 		[return: MarshalAs(UnmanagedType.U1)]
 		bool Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.valid()
 		{
-			int result;
-			unsafe
-			{
-				if (container() != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			return container() != null;
 		}
 
-		object? Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
+		object Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
 		{
 			return container();
 		}
 
 		void Microsoft.VisualC.StlClr.Generic.IBaseIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.next()
 		{
-			unsafe
-			{
-				_Mynode = _Mynode.next_node();
-			}
+			_Mynode = _Mynode.next_node();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -261,10 +203,7 @@ namespace cliext
 
 		void Microsoft.VisualC.StlClr.Generic.IBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.prev()
 		{
-			unsafe
-			{
-				_Mynode = _Mynode.prev_node();
-			}
+			_Mynode = _Mynode.prev_node();
 		}
 	}
 }

@@ -36,72 +36,36 @@ namespace cliext.impl
 			_Mycont = _Owner;
 		}
 
-		public IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>? container()
+		public IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> container()
 		{
-			unsafe
-			{
-				ListNode head = _Head;
-				IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>? result;
-				if (head == null)
-				{
-					result = null;
-				}
-				else
-				{
-					result = head._Mycont;
-				}
-				return result;
-			}
+			return _Head == null ? null : _Head._Mycont;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool is_head()
 		{
-			int result;
-			unsafe
-			{
-				if (_Mycont != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			return _Mycont != null;
 		}
 
 		public ListNode next_node()
 		{
-			unsafe
+			// Refuses to advance from the head or from an unlinked node and throws
+			// InvalidOperationException instead.
+			if (this != _Head && _Head != null)
 			{
-				ListNode head = _Head;
-				// Refuses to advance from the head or from an unlinked node and throws
-				// InvalidOperationException instead.
-				if (this != head && head != null)
-				{
-					return _Next;
-				}
+				return _Next;
 			}
 			throw new InvalidOperationException();
 		}
 
 		public ListNode prev_node()
 		{
-			ListNode previous;
-			ListNode head;
-			unsafe
-			{
-				head = _Head;
-				previous = _Prev;
-			}
 			// Refuses to move back onto the head, so the first element has no previous node; it
 			// also throws when unlinked. For head, A, B linked in order, prev_node on B returns A
 			// and on A throws.
-			if (head != previous && head != null)
+			if (_Head != _Prev && _Head != null)
 			{
-				return previous;
+				return _Prev;
 			}
 			throw new InvalidOperationException();
 		}
@@ -110,21 +74,17 @@ namespace cliext.impl
 		{
 			get
 			{
-				unsafe
+				// The pair can be read only on a linked, non-head node, because the head holds
+				// no element.
+				if (this != _Head && _Head != null)
 				{
-					ListNode head = _Head;
-					// The pair can be read only on a linked, non-head node, because the head holds
-					// no element.
-					if (this != head && head != null)
-					{
-						return ref _Myval;
-					}
+					return ref _Myval;
 				}
 				throw new InvalidOperationException();
 			}
 		}
 
-		IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>? INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
+		IBidirectionalContainer<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.container()
 		{
 			return container();
 		}
@@ -132,19 +92,7 @@ namespace cliext.impl
 		[return: MarshalAs(UnmanagedType.U1)]
 		bool INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.is_head()
 		{
-			int result;
-			unsafe
-			{
-				if (_Mycont != null)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-			}
-			return (byte)result != 0;
+			return _Mycont != null;
 		}
 
 		INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>> INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>.next_node()

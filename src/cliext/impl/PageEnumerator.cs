@@ -31,8 +31,7 @@ namespace cliext.impl
 				Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate> current = base.Current;
 				// Builds a new KeyValuePair from the pair's first and second on every read, so
 				// changing the result never changes the map. Assigning to Current always throws.
-				KeyValuePair<WelviTix.Context, WelviTix.IPageTemplate> result = new KeyValuePair<WelviTix.Context, WelviTix.IPageTemplate>(current.first, current.second);
-				return result;
+				return new KeyValuePair<WelviTix.Context, WelviTix.IPageTemplate>(current.first, current.second);
 			}
 			set
 			{
