@@ -218,111 +218,61 @@ namespace WelviTix
 				// and 23 both give Order. A change to one of a pair usually belongs in the other
 				// as well.
 				case 1:
-				{
-					string key = "DiscardData";
-					dictionary[key] = new RoutingActionParameter(filtre, key);
+					dictionary["DiscardData"] = new RoutingActionParameter(filtre, "DiscardData");
 					break;
-				}
 				case 2:
-				{
-					string key2 = "IsBlocking";
-					dictionary[key2] = new RoutingActionParameter(filtre, key2);
+					dictionary["IsBlocking"] = new RoutingActionParameter(filtre, "IsBlocking");
 					break;
-				}
 				case 3:
-				{
-					string key3 = "ResultCode";
-					dictionary[key3] = new RoutingActionParameter(filtre, key3);
-					string key4 = "SubResultCode";
-					dictionary[key4] = new RoutingActionParameter(filtre, key4);
+					dictionary["ResultCode"] = new RoutingActionParameter(filtre, "ResultCode");
+					dictionary["SubResultCode"] = new RoutingActionParameter(filtre, "SubResultCode");
 					break;
-				}
 				case 4:
-				{
-					string key5 = "Mode";
-					dictionary[key5] = new RoutingActionParameter(filtre, key5);
+					dictionary["Mode"] = new RoutingActionParameter(filtre, "Mode");
 					// Mode is always present for code 4, but Script is added only when Module1.ers
 					// returns false.
 					if (Module1.ers(filtre))
 					{
 						break;
 					}
-					string key6 = "Script";
-					dictionary[key6] = new RoutingActionParameter(filtre, key6);
+					dictionary["Script"] = new RoutingActionParameter(filtre, "Script");
 					break;
-				}
 				case 5:
-				{
-					string key7 = "SkipQuestion";
-					dictionary[key7] = new RoutingActionParameter(filtre, key7);
-					string key8 = "Value";
-					dictionary[key8] = new RoutingActionParameter(filtre, key8);
-					string key9 = "ElseValue";
-					dictionary[key9] = new RoutingActionParameter(filtre, key9);
+					dictionary["SkipQuestion"] = new RoutingActionParameter(filtre, "SkipQuestion");
+					dictionary["Value"] = new RoutingActionParameter(filtre, "Value");
+					dictionary["ElseValue"] = new RoutingActionParameter(filtre, "ElseValue");
 					break;
-				}
 				case 6:
-				{
-					string key10 = "Database";
-					dictionary[key10] = new RoutingActionParameter(filtre, key10);
-					string key11 = "Query";
-					dictionary[key11] = new RoutingActionParameter(filtre, key11);
+					dictionary["Database"] = new RoutingActionParameter(filtre, "Database");
+					dictionary["Query"] = new RoutingActionParameter(filtre, "Query");
 					break;
-				}
 				case 7:
-				{
-					string key12 = "Path";
-					dictionary[key12] = new RoutingActionParameter(filtre, key12);
-					string key13 = "Parameters";
-					dictionary[key13] = new RoutingActionParameter(filtre, key13);
+					dictionary["Path"] = new RoutingActionParameter(filtre, "Path");
+					dictionary["Parameters"] = new RoutingActionParameter(filtre, "Parameters");
 					break;
-				}
 				case 11:
-				{
-					string key14 = "Order";
-					dictionary[key14] = new RoutingActionParameter(filtre, key14);
+					dictionary["Order"] = new RoutingActionParameter(filtre, "Order");
 					break;
-				}
 				case 13:
-				{
-					string key15 = "DiscardData";
-					dictionary[key15] = new RoutingActionParameter(filtre, key15);
+					dictionary["DiscardData"] = new RoutingActionParameter(filtre, "DiscardData");
 					break;
-				}
 				case 15:
-				{
-					string key16 = "Iteration";
-					dictionary[key16] = new RoutingActionParameter(filtre, key16);
+					dictionary["Iteration"] = new RoutingActionParameter(filtre, "Iteration");
 					break;
-				}
 				case 18:
-				{
-					string key17 = "SkipQuestion";
-					dictionary[key17] = new RoutingActionParameter(filtre, key17);
-					string key18 = "Value";
-					dictionary[key18] = new RoutingActionParameter(filtre, key18);
-					string key19 = "ElseValue";
-					dictionary[key19] = new RoutingActionParameter(filtre, key19);
+					dictionary["SkipQuestion"] = new RoutingActionParameter(filtre, "SkipQuestion");
+					dictionary["Value"] = new RoutingActionParameter(filtre, "Value");
+					dictionary["ElseValue"] = new RoutingActionParameter(filtre, "ElseValue");
 					break;
-				}
 				case 19:
-				{
-					string key20 = "FilePrefix";
-					dictionary[key20] = new RoutingActionParameter(filtre, key20);
+					dictionary["FilePrefix"] = new RoutingActionParameter(filtre, "FilePrefix");
 					break;
-				}
 				case 23:
-				{
-					string key21 = "Order";
-					dictionary[key21] = new RoutingActionParameter(filtre, key21);
+					dictionary["Order"] = new RoutingActionParameter(filtre, "Order");
 					break;
-				}
 				case 24:
-				{
-					string key22 = "Script";
-					dictionary[key22] = new RoutingActionParameter(filtre, key22);
+					dictionary["Script"] = new RoutingActionParameter(filtre, "Script");
 					break;
-				}
 				}
 				return dictionary;
 			}
