@@ -27,7 +27,7 @@ namespace cliext
 	[SpecialName]
 	public void op_Implicit(ref ContainerBidirectionalIterator<_Ty> _Result)
 		{	// convert to generic iterator
-		_Result = new ContainerBidirectionalIterator<_Ty>((INode<_Ty>)_Mynode);
+		_Result = new ContainerBidirectionalIterator<_Ty>(_Mynode);
 		}
 
 	public int get_bias()

@@ -41,7 +41,7 @@ namespace cliext
 		{
 			// Wraps the same node object, so the resulting generic iterator and this one refer to
 			// one shared node.
-			_Result = new Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>((Microsoft.VisualC.StlClr.Generic.INode<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>)_Mynode);
+			_Result = new Microsoft.VisualC.StlClr.Generic.ContainerBidirectionalIterator<Microsoft.VisualC.StlClr.GenericPair<WelviTix.Context, WelviTix.IPageTemplate>>(_Mynode);
 		}
 
 		public int get_bias()

@@ -46,7 +46,7 @@ namespace cliext.impl
 		{
 		get
 			{	// return length of sequence
-			return (((NodeList)_Mylist)._Mysize);
+			return (_Mylist._Mysize);
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace cliext.impl
 
 	void ICollection<_Kvpairty>.CopyTo(_Kvpairty[] _Dest, int _First)
 		{
-		NodeList _List = (NodeList)_Mylist;
+		NodeList _List = _Mylist;
 		// Walks backward from the head sentinel and fills the last slot first. With 3 entries and
 		// _First 2, slots 4, 3 and 2 get the last, middle and first entries. An empty map writes
 		// nothing. _Dest needs room for _First plus the count.
@@ -102,7 +102,7 @@ namespace cliext.impl
 		_Pairty _Pair = new _Pairty(_Kvpair.Key, _Kvpair.Value);
 
 		// A linear scan that compares key and value together, unlike the keyed lookups.
-		for (TreeNode _P = front_node(); _P != ((NodeList)_Mylist)._Myhead; _P = _P.next_node())
+		for (TreeNode _P = front_node(); _P != _Mylist._Myhead; _P = _P.next_node())
 			if (_Pair.Equals(_P._Value))
 				return (true);
 		return (false);
@@ -115,7 +115,7 @@ namespace cliext.impl
 
 	bool ICollection<_Kvpairty>.Remove(_Kvpairty _Kvpair)
 		{	// erase first element that matches
-		for (TreeNode _P = front_node(); _P != ((NodeList)_Mylist)._Myhead; )
+		for (TreeNode _P = front_node(); _P != _Mylist._Myhead; )
 			if (_Kvpair.Key.Equals(_P._Value.first)
 				&& Equals(_Kvpair.Value, _P._Value.second))
 				{	// erase node
@@ -135,7 +135,7 @@ namespace cliext.impl
 			{
 			// Builds a snapshot in key order. Later changes to the map do not show in it.
 			List<WelviTix.Context> _Keys = new List<WelviTix.Context>();
-			ControlIterator _Start = ((NodeList)_Mylist).begin();
+			ControlIterator _Start = _Mylist.begin();
 			while (true)
 				{
 				ControlIterator _Finish = end();
@@ -153,7 +153,7 @@ namespace cliext.impl
 		get
 			{
 			List<WelviTix.IControl> _Values = new List<WelviTix.IControl>();
-			ControlIterator _Start = ((NodeList)_Mylist).begin();
+			ControlIterator _Start = _Mylist.begin();
 			while (true)
 				{
 				ControlIterator _Finish = end();
